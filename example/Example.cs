@@ -1,4 +1,5 @@
-// Plays Unity's part: builds the scene as the inspector would and sends Awake, Start and Update.
+// Plays Unity's part: builds the scene as the inspector would, sends Awake, Start and Update,
+// and turns typed lines into the scene's buttons and search field.
 using System;
 using System.IO;
 using System.Reflection;
@@ -33,5 +34,28 @@ public static class Example
     {
         TextManager manager = StartScene(File.ReadAllText(args.Length > 0 ? args[0] : "data/RequiredItems.csv"));
         Console.WriteLine(manager.right2.text);
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            Console.WriteLine(Control(manager, line));
+        }
+    }
+
+    // One typed line a control; returns what the scene then shows, or the clipboard after Copy.
+    public static string Control(TextManager manager, string line)
+    {
+        if (line == "Copy")
+        {
+            manager.ToClippy();
+            return TextEditor.clipboard;
+        }
+        if (line == "Search" || line.StartsWith("Search "))
+        {
+            manager.searchBar.text = line.Substring(Math.Min(7, line.Length));
+            line = "Search";
+        }
+        manager.FilterList(line);
+        Send(manager, "Update");
+        return manager.right2.text;
     }
 }

@@ -38,4 +38,47 @@ public class Tests
         Assert.True(manager.right2H > 0);
         Assert.Equal(manager.right2H, manager.right2.rectTransform.sizeDelta.y);
     }
+
+    [Fact]
+    public void FilterButtonsHideTheirRowsAndASecondPressUndoes()
+    {
+        TextManager manager = Example.StartScene(Csv);
+        string traders = Example.Control(manager, "NoTraders");
+        Assert.DoesNotContain("Mechanic", traders);
+        Assert.Contains("-Lavatory Level 1 - 1", traders);
+        Assert.Equal(Grouped, Example.Control(manager, "NoTraders"));
+        string modules = Example.Control(manager, "NoModules");
+        Assert.DoesNotContain("-Lavatory Level 1 - 1", modules);
+        Assert.Contains("Mechanic", modules);
+        Assert.Equal(Grouped, Example.Control(manager, "NoModules"));
+        Assert.Equal("Lavatory Level 1\n \t -Level 1 Mechanic - 1\nLavatory Level 2\n \t -Lavatory Level 1 - 1\n", Example.Control(manager, "NoItems"));
+        Assert.Equal(Grouped, Example.Control(manager, "NoItems"));
+        Assert.Equal(Grouped, Example.Control(manager, "Unknown"));
+    }
+
+    [Fact]
+    public void GroupedSwitchesToTotalsPerItemAndBack()
+    {
+        TextManager manager = Example.StartScene(Csv);
+        Assert.Equal("Bolts - 5\nRoubles - 1000\nScrews - 4\n", Example.Control(manager, "Grouped"));
+        Assert.False(manager.WorkingLabel.enabled);
+        Assert.Equal(Grouped, Example.Control(manager, "Grouped"));
+    }
+
+    [Fact]
+    public void SearchKeepsRowsWhoseItemOrQuestHoldsTheWordsInAnyCase()
+    {
+        TextManager manager = Example.StartScene(Csv);
+        Assert.Equal("Lavatory Level 1\n \t -Screws - 4\n", Example.Control(manager, "Search sCREWS"));
+        Assert.Equal("Lavatory Level 2\n \t -Bolts - 3\n \t -Lavatory Level 1 - 1\n", Example.Control(manager, "Search level 2"));
+        Assert.Equal(Grouped, Example.Control(manager, "Search"));
+    }
+
+    [Fact]
+    public void CopyPutsTheShownTotalsOnTheClipboard()
+    {
+        TextManager manager = Example.StartScene(Csv);
+        string shown = Example.Control(manager, "Grouped");
+        Assert.Equal(shown, Example.Control(manager, "Copy"));
+    }
 }
