@@ -98,9 +98,10 @@ public class TextManager : MonoBehaviour
         string t = "";
         for (int i = 0; i < Uniques.Length; i++)
         {
-            if (ItemsForQuest(RI, Uniques[i]).Length != Uniques[i].Length)
+            string items = ItemsForQuest(RI, Uniques[i]);
+            if (items.Length != Uniques[i].Length)
             {
-                t += ItemsForQuest(RI, Uniques[i]) + "\n";
+                t += items + "\n";
             }
         }
         right2H = iRowCount * Txt.fontSize;

@@ -35,7 +35,8 @@ public class Tests
     {
         TextManager manager = Example.StartScene(Csv);
         Assert.Equal(Grouped, manager.right2.text);
-        Assert.True(manager.right2H > 0);
+        // Four quests (the header among them) and six item rows, one font size each.
+        Assert.Equal(10 * 36, manager.right2H);
         Assert.Equal(manager.right2H, manager.right2.rectTransform.sizeDelta.y);
     }
 
