@@ -80,7 +80,7 @@ public class TextManager : MonoBehaviour
                         {
                             if (RI.RequiredItems[i].ItemName.ToUpper().Contains(search.ToUpper()) || RI.RequiredItems[i].Quest.ToUpper().Contains(search.ToUpper()))
                             {
-                                t += "\n \t -" + "" + RI.RequiredItems[i].ItemName + " - " + RI.RequiredItems[i].ItemQuantity;
+                                t += "\n \t -" + RI.RequiredItems[i].ItemName + " - " + RI.RequiredItems[i].ItemQuantity;
                                 iRowCount += 1;
                             }
                         }
